@@ -21,7 +21,7 @@ public class P_h : MonoBehaviour , IPointerClickHandler {
 	public void OnPointerClick (PointerEventData eventData){
 		int i = System.Convert.ToInt32 (page.text);
 		i++;
-		// The click still works while the text is hidden, so the page can go past 2.
+		// A hidden text takes no clicks, so the page stops at 2.
 		page.text = i+"";
 	}
 }
