@@ -127,6 +127,7 @@ namespace UnityEngine {
 		internal static string next;
 
 		public static void Load(string scene) {
+			next = null;
 			Objects.ToList().ForEach(Kill);
 			routines.Clear();
 			doomed.Clear();
@@ -154,11 +155,7 @@ namespace UnityEngine {
 				doomed.Remove(d);
 				if (d.g != null) Kill(d.g);
 			}
-			if (next != null) {
-				var scene = next;
-				next = null;
-				Load(scene);
-			}
+			if (next != null) Load(next);
 		}
 
 		static List<MonoBehaviour> Scripts() => Objects.SelectMany(o => o.comps.OfType<MonoBehaviour>()).ToList();

@@ -300,6 +300,7 @@ public class GameTests {
 		Assert.Equal(ban.position.x - banX, Body.transform.position.x - boxX, 3);
 		Assert.InRange(xs.Max(), 46.2f, 46.35f);
 		Assert.InRange(xs.Min(), 41.65f, 41.8f);
+		Assert.True(xs[^1] > xs.Min() + 1);
 		Body.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 		Do("put 灯箱 30 3", "frames 60");
 		Assert.Null(Body.transform.parent);
