@@ -134,7 +134,7 @@ namespace UnityEngine {
 			Application.loadedLevelName = scene;
 			Log.WriteLine("load " + scene);
 			Build(scene);
-			Objects.ToList().ForEach(Wake);
+			Objects.Where(o => o.transform.parent == null).ToList().ForEach(Wake);
 		}
 
 		public static void Frame() {
