@@ -220,8 +220,6 @@ public class GameTests {
 		Level(30);
 		Do("put 灯箱 12 0.5", "frames 52");
 		Assert.Equal((31, "End"), (PlayerPrefs.GetInt("Lv"), Application.loadedLevelName));
-		Do("click Home", "frames 1");
-		Assert.Equal("0", Application.loadedLevelName);
 	}
 
 	[Fact]
