@@ -81,7 +81,9 @@ public class Host {
 		Engine.Frame();
 		foreach (var fx in UnityEngine.Object.FindObjectsOfType<DH_del>()) {
 			effects[fx] = effects.GetValueOrDefault(fx) + Time.deltaTime;
-			if (effects[fx] >= ClipLength) fx.gameObject.SendMessage("del");
+			if (effects[fx] < ClipLength) continue;
+			effects.Remove(fx);
+			fx.gameObject.SendMessage("del");
 		}
 		var cam = GameObject.Find("Main Camera")?.GetComponent<Animator>();
 		swTime = cam != null && cam.GetBool("SW") ? swTime + Time.deltaTime : 0;
