@@ -30,7 +30,7 @@ public class Cam : MonoBehaviour {
 		}
 	}
 	void FixedUpdate(){
-		GS();
+		if(Play!=null) GS();
 	}
 	/// <summary>
 	/// A 0.01 dead zone per axis stops endless tiny lerp steps once the camera has caught up.
