@@ -176,23 +176,23 @@ public class Box : MonoBehaviour {
 	void DM_jianche(){
 		// Casts 0.9 units straight down against DiMianLayer; a hit counts as grounded and resets
 		// both jumps and their sound flags.
-		RaycastHit2D hitRight = Physics2D.Raycast (transform.position, -Vector2.up, 0.9f, DiMianLayer);
-		if (hitRight) {
+		RaycastHit2D hitDown = Physics2D.Raycast (transform.position, -Vector2.up, 0.9f, DiMianLayer);
+		if (hitDown) {
 			ISjump = false;
 			Isjump2 = false;
 			no1 = false;
 			no2 = false;
 			// Standing on a PingTai makes the box a child of it so it rides along; rotation is
 			// reset and frozen so the box stays level.
-			if (hitRight.transform.tag == "PingTai") {
+			if (hitDown.transform.tag == "PingTai") {
 
 				transform.rotation = new Quaternion (0, 0, 0, 0);
-				transform.SetParent (hitRight.transform);
+				transform.SetParent (hitDown.transform);
 				GetComponent<Rigidbody2D> ().constraints = RigidbodyConstraints2D.FreezeRotation;
 			}
 			// On other ground, the box is let go of its parent and its rotation and scale are
 			// restored.
-			if (hitRight.transform.tag != "PingTai") {
+			if (hitDown.transform.tag != "PingTai") {
 				Transform  X = transform.parent;
 				if(X!=null){
 					X.transform.DetachChildren ();
