@@ -195,7 +195,7 @@ public class Box : MonoBehaviour {
 			if (hitDown.transform.tag != "PingTai") {
 				Transform  X = transform.parent;
 				if(X!=null){
-					X.transform.DetachChildren ();
+					X.DetachChildren ();
 					GetComponent<Rigidbody2D> ().constraints = RigidbodyConstraints2D.None;
 					transform.localScale = m_Scale;
 				}

@@ -4,7 +4,7 @@ public class DangBan : MonoBehaviour {
 	Transform PingTanYD;
 	// Use this for initialization
 	void Awake () {
-		PingTanYD=transform.parent.transform.Find("板");
+		PingTanYD=transform.parent.Find("板");
 	}
 	
 	// Update is called once per frame
