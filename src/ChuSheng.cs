@@ -21,28 +21,28 @@ public class ChuSheng : MonoBehaviour {
 			No1 = true;
 			// Stored skin ids start at 1, so subtracting 1 gives the index into PF; 0 or unset
 			// falls back to index 0.
-			int Suiji=PlayerPrefs.GetInt("XuZhePiFu")-1;
-			if(Suiji<0){
-				Suiji=0;
+			int PiFu=PlayerPrefs.GetInt("XuZhePiFu")-1;
+			if(PiFu<0){
+				PiFu=0;
 			}
-			GetComponent<MeshRenderer>().material=PF[Suiji];
+			GetComponent<MeshRenderer>().material=PF[PiFu];
 			// Some skins also change gameplay: speed, gravity or flags read elsewhere.
-			if(Suiji==1){
+			if(PiFu==1){
 				zj.speed=15;
 				zj.MaxSpeed=10;
 			}
-			if(Suiji==2){
+			if(PiFu==2){
 				transform.parent.GetComponent<Rigidbody2D>().gravityScale=3;
 			}
-			if(Suiji==3){
+			if(PiFu==3){
 				HuangKuaiXZ=true;
 			}
-			if(Suiji==4){
+			if(PiFu==4){
 				ZhuangGan=true;
 			}
-			if(Suiji==5){
+			if(PiFu==5){
 			}
-			if(Suiji==6){
+			if(PiFu==6){
 				ShuangBei=true;
 			}
 		}
