@@ -11,7 +11,6 @@ public class GBiShu : MonoBehaviour {
 	void Update () {
 		// Read from PlayerPrefs every frame so it tracks purchases made elsewhere.
 		GBS= PlayerPrefs.GetInt("GB");
-		string platename=GBS.ToString();
-		GetComponent<Text>().text=platename;
+		GetComponent<Text>().text=GBS.ToString();
 	}
 }

@@ -17,8 +17,7 @@ public class Goumai : MonoBehaviour , IPointerClickHandler{
 		if (PlayerPrefs.GetInt ("GB") >= GMJiaGe) {
 			PlayerPrefs.SetInt(GMname,1);
 			transform.Find("Text").GetComponent<Text>().text=string.Empty;
-			int GB =PlayerPrefs.GetInt ("GB")-GMJiaGe;
-			PlayerPrefs.SetInt("GB",GB);
+			PlayerPrefs.SetInt("GB",PlayerPrefs.GetInt ("GB")-GMJiaGe);
 			// Closes the confirm panel only when the purchase goes through; otherwise a message
 			// stays shown.
 			g.GouMai =false;

@@ -9,16 +9,14 @@ public class GuanKa : MonoBehaviour, IPointerClickHandler {
 	private int DangQian;
 	
 	void Start () {
-		string platename =GetComponent<Text>().text;
 		// The label must be a level number, read once before unlocked checks can blank it.
-		DangQian =System.Convert.ToInt32(platename);
+		DangQian =System.Convert.ToInt32(GetComponent<Text>().text);
 	}
 	
 	void Update () {
 		// Loads the scene named by the label text, only when the level is unlocked.
 		if (DJ&&JieShuo) {
-			string text =GetComponent<Text>().text;
-			Application.LoadLevel(text); 
+			Application.LoadLevel(GetComponent<Text>().text); 
 		}
 		// Levels up to the saved Lv are unlocked; locked levels lose their label text.
 		if (PlayerPrefs.GetInt ("Lv") >= DangQian) {

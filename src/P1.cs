@@ -12,8 +12,7 @@ public class P1 : MonoBehaviour {
 	void Update () {
 		// All pages share the "Page" text as their current page number; this page slides in when
 		// it matches.
-		string platename= GameObject.Find ("Page").GetComponent<Text> ().text;
-		nowPage=System.Convert.ToInt32(platename);
+		nowPage=System.Convert.ToInt32(GameObject.Find ("Page").GetComponent<Text> ().text);
 		if (nowPage == Page) {
 			GetComponent<Animator>().SetBool("TanChu",true);
 		}

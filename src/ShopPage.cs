@@ -13,8 +13,7 @@ public class ShopPage : MonoBehaviour {
 	void Update () {
 		// Shop pages follow the shared "ShopPage" text; the matching page slides in and the others
 		// slide out.
-		string platename= GameObject.Find ("ShopPage").GetComponent<Text> ().text;
-		nowPage=System.Convert.ToInt32(platename);
+		nowPage=System.Convert.ToInt32(GameObject.Find ("ShopPage").GetComponent<Text> ().text);
 		if (nowPage == Page) {
 			GetComponent<Animator>().SetBool("TanChu",true);
 		}
