@@ -1,15 +1,15 @@
 using UnityEngine;
 
 public class DangBan : MonoBehaviour {
-	Transform PingTanYD;
+	Transform PingTaiYD;
 	// Use this for initialization
 	void Awake () {
-		PingTanYD=transform.parent.Find("板");
+		PingTaiYD=transform.parent.Find("板");
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Follows the sibling named 板 every frame.
-		this.transform.position=PingTanYD.position;
+		this.transform.position=PingTaiYD.position;
 	}
 }

@@ -3,12 +3,12 @@ using UnityEngine;
 public class XuanShop : MonoBehaviour {
 
 	private Shop shop;
-	private Vector3 yuangDian;
+	private Vector3 yuanDian;
 
 	void Start () {
 		shop = GameObject.Find ("灯箱商店").GetComponent<Shop>();
 		// The start position is saved so the shop panel can go back to it when closed.
-		yuangDian = GetComponent<RectTransform>().anchoredPosition3D;
+		yuanDian = GetComponent<RectTransform>().anchoredPosition3D;
 	}
 	
 	void Update () {
@@ -16,7 +16,7 @@ public class XuanShop : MonoBehaviour {
 		if(shop.shop){
 			GetComponent<RectTransform>().anchoredPosition3D=new Vector3(0,0, 0);
 		}else{
-			GetComponent<RectTransform>().anchoredPosition3D=yuangDian;
+			GetComponent<RectTransform>().anchoredPosition3D=yuanDian;
 		}
 	}
 }
